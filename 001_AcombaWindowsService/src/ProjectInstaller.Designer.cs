@@ -49,6 +49,9 @@ namespace AcombaWindowsService
             // 
             // ProjectInstaller
             // 
+            this.AfterInstall += new System.Configuration.Install.InstallEventHandler(this.ProjectInstaller_AfterInstall);
+            this.BeforeInstall += new System.Configuration.Install.InstallEventHandler(this.ProjectInstaller_BeforeInstall);
+            this.BeforeUninstall += new System.Configuration.Install.InstallEventHandler(this.ProjectInstaller_BeforeUninstall);
             this.Installers.AddRange(new System.Configuration.Install.Installer[] {
             this.AcombaServiceInstaller,
             this.AcombaServiceComponent});

@@ -99,12 +99,12 @@ namespace Configurator
                 new BackgroundTask(ServiceUtils.StartService, OnServiceStarted, OnServiceError).ExecuteWithProgressDialog(true, null);
         }
 
-        private void StopService()
+        public void StopService()
         {
             new BackgroundTask(ServiceUtils.StopService, OnServiceStopped, OnServiceError).ExecuteWithProgressDialog(true, null);
         }
 
-        private void RestartService()
+        public void RestartService()
         {
             // A successful restart is reported with the same message as a start.
             new BackgroundTask(ServiceUtils.RestartService, OnServiceStarted, OnServiceError).ExecuteWithProgressDialog(true, null);

@@ -48,8 +48,10 @@ namespace Configurator
             {
                 if (args[0].Equals("INSTALLER"))
                 {
-                    // Started by the installer, this starts a fresh copy with no arguments and
-                    // exits at once.
+                    // Started by the installer, with administrator rights: this registers the
+                    // program to start with Windows, then starts a fresh copy with no arguments
+                    // and exits at once.
+                    RegisterInStartup(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
                     Process.Start(Application.ExecutablePath);
                     return;
                 }

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using Configurator;
@@ -15,9 +14,7 @@ namespace Tests
         [Fact]
         public void ContextWithNoConfigShowsMainWithItsEnglishTexts()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(folder);
-            using (var context = new ConfiguratorContext(folder))
+            using (var context = new ConfiguratorContext(AgentTests.NewFolder()))
             {
                 var main = Assert.IsType<Main>(context.MainForm);
                 Assert.True(main.Visible);

@@ -78,6 +78,9 @@ namespace Configurator
             {
                 Application.Run(new ConfiguratorContext(directoryPath));
             }
+
+            // Keeps the mutex owned until the program ends.
+            GC.KeepAlive(m);
         }
 
         public static string i18n(string labelKey)

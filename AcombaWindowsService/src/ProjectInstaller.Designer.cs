@@ -28,24 +28,24 @@ namespace AcombaWindowsService
         /// </summary>
         private void InitializeComponent()
         {
-            this.AcombaServiceInstaller = new System.ServiceProcess.ServiceProcessInstaller();
-            this.AcombaServiceComponent = new System.ServiceProcess.ServiceInstaller();
+            this.AcombaServiceProcessInstaller = new System.ServiceProcess.ServiceProcessInstaller();
+            this.AcombaServiceInstaller = new System.ServiceProcess.ServiceInstaller();
+            // 
+            // AcombaServiceProcessInstaller
+            // 
+            this.AcombaServiceProcessInstaller.Account = System.ServiceProcess.ServiceAccount.LocalSystem;
+            this.AcombaServiceProcessInstaller.Password = null;
+            this.AcombaServiceProcessInstaller.Username = null;
             // 
             // AcombaServiceInstaller
             // 
-            this.AcombaServiceInstaller.Account = System.ServiceProcess.ServiceAccount.LocalSystem;
-            this.AcombaServiceInstaller.Password = null;
-            this.AcombaServiceInstaller.Username = null;
-            // 
-            // AcombaServiceComponent
-            // 
-            this.AcombaServiceComponent.DelayedAutoStart = true;
-            this.AcombaServiceComponent.Description = "AlviLix - Acomba Agent";
-            this.AcombaServiceComponent.DisplayName = "AlviLix - Acomba Agent";
-            this.AcombaServiceComponent.ServiceName = "AlviLix - Acomba Agent";
-            this.AcombaServiceComponent.ServicesDependedOn = new string[] {
+            this.AcombaServiceInstaller.DelayedAutoStart = true;
+            this.AcombaServiceInstaller.Description = "AlviLix - Acomba Agent";
+            this.AcombaServiceInstaller.DisplayName = "AlviLix - Acomba Agent";
+            this.AcombaServiceInstaller.ServiceName = "AlviLix - Acomba Agent";
+            this.AcombaServiceInstaller.ServicesDependedOn = new string[] {
         ""};
-            this.AcombaServiceComponent.StartType = System.ServiceProcess.ServiceStartMode.Automatic;
+            this.AcombaServiceInstaller.StartType = System.ServiceProcess.ServiceStartMode.Automatic;
             // 
             // ProjectInstaller
             // 
@@ -53,13 +53,13 @@ namespace AcombaWindowsService
             this.BeforeInstall += new System.Configuration.Install.InstallEventHandler(this.ProjectInstaller_BeforeInstall);
             this.BeforeUninstall += new System.Configuration.Install.InstallEventHandler(this.ProjectInstaller_BeforeUninstall);
             this.Installers.AddRange(new System.Configuration.Install.Installer[] {
-            this.AcombaServiceInstaller,
-            this.AcombaServiceComponent});
+            this.AcombaServiceProcessInstaller,
+            this.AcombaServiceInstaller});
 
         }
 
-        private System.ServiceProcess.ServiceProcessInstaller AcombaServiceInstaller;
-        private System.ServiceProcess.ServiceInstaller AcombaServiceComponent;
+        private System.ServiceProcess.ServiceProcessInstaller AcombaServiceProcessInstaller;
+        private System.ServiceProcess.ServiceInstaller AcombaServiceInstaller;
 
         #endregion
     }

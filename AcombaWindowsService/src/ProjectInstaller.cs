@@ -17,7 +17,7 @@ namespace AcombaWindowsService
         {
             // Starts the service right after installation, using the service name set in the
             // designer.
-            ServiceController ctl = new ServiceController(this.AcombaServiceComponent.ServiceName);
+            ServiceController ctl = new ServiceController(this.AcombaServiceInstaller.ServiceName);
             ctl.Start();
 
         }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Configuration.Install;
 using System.ServiceProcess;
 using System.ComponentModel;
@@ -39,10 +38,9 @@ namespace AcombaWindowsService
         /// </summary>
         private void StopService(bool uninstall)
         {
-            List<ServiceController> svcList = new List<ServiceController>(ServiceController.GetServices());
             // Only a service whose name matches exactly is acted on. If none is installed, nothing
             // happens.
-            foreach (ServiceController s in svcList)
+            foreach (ServiceController s in ServiceController.GetServices())
             {
                 if (s.ServiceName == AcombaService.Service.TALRAVIK_SYNC_SERVICE_NAME)
                 {
